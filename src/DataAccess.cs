@@ -183,11 +183,10 @@ namespace SQLintegrity
 
                 System.Data.DataRowCollection sourceTable = ds.Tables[0].Rows;
 
-                if (null != sourceTable)
+                if (0 != sourceTable.Count)
                 {
                     // Column index 3 is Value, the fourth column of #TmpDBinfo. If the database
-                    // has no dbi_dbccLastKnownGood row, Rows is empty but not null, so indexing
-                    // row 0 throws instead of leaving lkg empty.
+                    // has no dbi_dbccLastKnownGood row, Rows is empty and lkg stays empty.
                     lkg = Convert.ToString(sourceTable[0][3]);
                 }
 
