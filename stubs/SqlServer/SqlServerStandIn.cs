@@ -95,7 +95,7 @@ namespace SqlServerStandIn
                         else if (type == 0x10)  // LOGIN7
                             currentDatabase = Login(message, reply) ?? currentDatabase;
                         else if (type == 0x01)  // SQL_BATCH
-                            Batch(Text(message, BitConverter.ToInt32(message, 0), message.Length - BitConverter.ToInt32(message, 0)), reply);
+                            Batch(message, reply);
                         else if (type == 0x03)  // RPC
                             Rpc(message, currentDatabase, reply);
                         else
@@ -139,9 +139,10 @@ namespace SqlServerStandIn
             return database == "" ? "master" : database;
         }
 
-        private void Batch(string sql, BinaryWriter reply)
+        private void Batch(byte[] message, BinaryWriter reply)
         {
-            if (sql.Trim() != DatabasesQuery)
+            int at = BitConverter.ToInt32(message, 0);      // past ALL_HEADERS
+            if (Text(message, at, message.Length - at).Trim() != DatabasesQuery)
             {
                 NotServed("this batch", reply);
                 return;
